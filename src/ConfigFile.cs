@@ -25,10 +25,8 @@ namespace Loc_Config {
                         if (elements.Length >= 2) {
                             String name = elements[0].Trim();
                             String value = elements[1].Trim();
-                            // A repeated name throws here, and the empty catch then stops loading,
-                            // so only entries read before it are kept. A missing file likewise
-                            // leaves Data empty.
-                            Data.Add(name, value);
+                            // A missing file leaves Data empty.
+                            Data[name] = value;
                         }
                     }
                 }

@@ -47,5 +47,12 @@ namespace Loc_Config.Tests {
             Assert.True(config.Read("FULLSCREEN", false));
             Assert.Equal(0.75f, config.Read("VOLUME", 0f));
         }
+
+        [Fact]
+        public void RepeatedNameKeepsLastValueAndLaterLines() {
+            ConfigFile config = new ConfigFile(TempFile("WIDTH 1024\nHEIGHT 768\nWIDTH 1280\nFULLSCREEN 1\n"));
+            Assert.Equal(1280, config.GetResolution().X);
+            Assert.True(config.Read("FULLSCREEN", false));
+        }
     }
 }
