@@ -89,8 +89,10 @@ namespace Loc_Config {
 
         internal int Read(String name, int defaultValue) {
             int result;
-            // A stored value that fails to parse yields 0, not defaultValue.
-            int.TryParse(Read(name, defaultValue.ToString()), out result);
+            // A stored value that fails to parse yields defaultValue.
+            if (!int.TryParse(Read(name, defaultValue.ToString()), out result)) {
+                result = defaultValue;
+            }
             return result;
         }
 
@@ -101,7 +103,9 @@ namespace Loc_Config {
 
         internal float Read(String name, float defaultValue) {
             float result;
-            float.TryParse(Read(name, defaultValue.ToString()), out result);
+            if (!float.TryParse(Read(name, defaultValue.ToString()), out result)) {
+                result = defaultValue;
+            }
             return result;
         }
     }

@@ -54,5 +54,12 @@ namespace Loc_Config.Tests {
             Assert.Equal(1280, config.GetResolution().X);
             Assert.True(config.Read("FULLSCREEN", false));
         }
+
+        [Fact]
+        public void UnparsableNumberReadsAsDefault() {
+            ConfigFile config = new ConfigFile(TempFile("WIDTH wide\nVOLUME loud\n"));
+            Assert.Equal(800, config.Read("WIDTH", 800));
+            Assert.Equal(0.75f, config.Read("VOLUME", 0.75f));
+        }
     }
 }
