@@ -16,9 +16,9 @@ namespace Loc_Config {
 
             _configPath = path;
             try {
-                using (StreamReader steam = new StreamReader(path)) {
+                using (StreamReader reader = new StreamReader(path)) {
                     string line;
-                    while ((line = steam.ReadLine()) != null) {
+                    while ((line = reader.ReadLine()) != null) {
                         // Only the first two tokens count, so a value containing a space or tab is
                         // cut off there.
                         String[] elements = line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
