@@ -15,6 +15,7 @@ namespace Loc_Config {
             Data = new Dictionary<string, string>();
 
             _configPath = path;
+            // A missing file leaves Data empty.
             try {
                 using (StreamReader reader = new StreamReader(path)) {
                     string line;
@@ -25,7 +26,6 @@ namespace Loc_Config {
                         if (elements.Length >= 2) {
                             String name = elements[0].Trim();
                             String value = elements[1].Trim();
-                            // A missing file leaves Data empty.
                             Data[name] = value;
                         }
                     }
